@@ -1,6 +1,6 @@
 using QuavilorAnalyticsCommon.Domain.Base;
 using QuavilorAnalyticsCommon.Domain.Entities;
-using static QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse;
+using QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse;
 using static QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse.DataCommunicationResponse;
 using System.Collections.Generic;
 using System;

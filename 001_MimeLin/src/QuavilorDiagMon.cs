@@ -6,7 +6,7 @@ using MimeLin.Base;
 using MimeLin.Infrastructure.Managers;
 using MimeLin.Domain.Managers;
 using static QuavilorAnalyticsCommon.Domain.Entities.ExceptionLog;
-using static QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse;
+using QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse;
 
 namespace MimeLin {
     /// <summary>

@@ -1,0 +1,6 @@
+namespace QuavilorAnalyticsCommon.Domain.Base
+{
+    public class DeviceCommonInfo
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace QuavilorAnalyticsCommon.Domain.Serializables
+{
+    public class BaseLogSerializable
+    {
+    }
+}

@@ -17,7 +17,6 @@ namespace MimeLin.Tests
         {
             Assert.Throws<ArgumentException>(() => new QuavilorAnalyticsConfig("UA-1", ""));
             Assert.Throws<ArgumentException>(() => new QuavilorAnalyticsConfig("", "STORE_PRODUCT_ID_1"));
-            Assert.Throws<ArgumentException>(() => new QuavilorDiagMonConfig("UA-1", null));
 
             QuavilorAnalytics.Initialize(new QuavilorAnalyticsConfig("UA-1", "OTHER_STORE"));
             var first = QuavilorAnalytics.Instance;

@@ -8,6 +8,7 @@ using QuavilorAnalyticsCommon.Domain.Base;
 using QuavilorAnalyticsCommon.Domain.Entities;
 using QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse;
 using QuavilorAnalyticsCommon.Domain.Messages;
+using QuavilorService;
 using Xunit;
 
 namespace MimeLin.Tests
@@ -87,10 +88,10 @@ namespace MimeLin.Tests
             // First no port registered, then a port with nothing listening.
             foreach (var hosts in new[] { null, "127.0.0.1 " + closedPort + " #Quavilor Analytics" })
             {
-                File.Delete(TestSetup.HostFile);
+                File.Delete(AnalyticsServiceStub.HostFile);
                 if (hosts != null)
                 {
-                    File.WriteAllText(TestSetup.HostFile, hosts);
+                    File.WriteAllText(AnalyticsServiceStub.HostFile, hosts);
                 }
 
                 var set = await analytics.SetGlobalPermissionAsync(true);
@@ -103,7 +104,7 @@ namespace MimeLin.Tests
                 Assert.False(await analytics.DoesSAAvailableAsync());
                 Assert.False(await analytics.DoesNeedAdvertiseAsync());
             }
-            File.Delete(TestSetup.HostFile);
+            File.Delete(AnalyticsServiceStub.HostFile);
         }
     }
 }

@@ -69,11 +69,10 @@ namespace MimeLin
                 return response;
             }
 
-            // Uses the singleton's configuration and message manager, not this object's, so a
-            // directly constructed instance still logs with the configuration set by Initialize,
-            // and throws a NullReferenceException if Initialize never ran.
-            log.SetApplicationData(BaseCommunication<T>.instance.configuration.ApplicationCommon);
-            var message = BaseCommunication<T>.instance.messageManager.Build<BaseLog>(log);
+            // Uses this object's configuration and message manager, so a directly constructed
+            // instance logs with its own configuration.
+            log.SetApplicationData(configuration.ApplicationCommon);
+            var message = messageManager.Build<BaseLog>(log);
             var communicationResponse = SocketClient.Instance.SendMessage(message);
             return communicationResponse;
         }

@@ -117,7 +117,7 @@ namespace MimeLin {
         private async System.Threading.Tasks.Task<bool> sendVerificationLog(VerificationLog verificationLog)
         {
             // Application data is attached here as well as in Log, which sets it again from the
-            // singleton's configuration before sending.
+            // same configuration before sending.
             verificationLog.SetApplicationData(configuration.ApplicationCommon);
             var response = await this.LogAsync(verificationLog);
             //Garantee communication response message is value "True" and status is SUCCESS.

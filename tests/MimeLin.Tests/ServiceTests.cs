@@ -46,6 +46,10 @@ namespace MimeLin.Tests
             Assert.Equal(SAStatusCodes.SUCCESS, (await analytics.SetGlobalPermissionAsync(true)).Status);
             Assert.True((bool)lastLog()["Agreed"]);
             Assert.Equal("STORE_PRODUCT_ID_1", (string)lastLog()["ApplicationData"]["MicrosoftStoreId"]);
+
+            // An instance built directly logs with its own configuration.
+            await new QuavilorAnalytics(new QuavilorAnalyticsConfig("UA-2", "STORE_PRODUCT_ID_2")).SetGlobalPermissionAsync(true);
+            Assert.Equal("STORE_PRODUCT_ID_2", (string)lastLog()["ApplicationData"]["MicrosoftStoreId"]);
         }
 
         [Fact]
@@ -104,6 +108,12 @@ namespace MimeLin.Tests
 
             await QuavilorDiagMon.Instance.LogExceptionAsync("Svc", caught, ExceptionLog.EventTypes.HANDLED);
             Assert.Equal("[Svc] - Boom " + caught.StackTrace, (string)lastLog()["StackTraceData"]);
+
+            // Reports sent at once each get their own connection.
+            var names = Enumerable.Range(0, 20).Select(i => "P" + i).ToList();
+            var responses = await Task.WhenAll(names.Select(name => QuavilorDiagMon.Instance.LogExceptionAsync(name, caught, ExceptionLog.EventTypes.HANDLED))).WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.All(responses, r => Assert.Equal(SAStatusCodes.SUCCESS, r.Status));
+            Assert.All(names, name => Assert.Contains(service.Received, line => line.Contains("[" + name + "]")));
         }
     }
 }

@@ -17,7 +17,6 @@ namespace MimeLin.Infrastructure.Communication
     /// </summary>
     public class SocketClient
     {
-        static TcpClient socket = null;
         static SocketClient instance = null;
         static ResponseMessageManager responseMessageManager = null;
         static string serverIp = "127.0.0.1";
@@ -69,12 +68,12 @@ namespace MimeLin.Infrastructure.Communication
         }
 
         /// <summary>
-        /// Replaces the shared socket on every call. With no port or a failed connect, the returned
-        /// client is unconnected.
+        /// Opens a new client on every call, so concurrent sends never share one. With no port or a
+        /// failed connect, the returned client is unconnected.
         /// </summary>
         private TcpClient socketConnection()
         {
-            socket = new TcpClient();
+            TcpClient socket = new TcpClient();
             try
             {
                 int? port = readPortFromHostFile();
@@ -92,7 +91,7 @@ namespace MimeLin.Infrastructure.Communication
         {
             try
             {
-                TcpClient client = socketConnection();
+                using TcpClient client = socketConnection();
                 // An unconnected client is reported as an error response, not thrown.
                 if (client.Connected)
                 {

@@ -10,8 +10,8 @@ using QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse;
 
 namespace MimeLin {
     /// <summary>
-    /// Singleton that sends exception reports through the shared socket; Initialize must be called
-    /// before Instance or any logging.
+    /// Singleton that sends exception reports through SocketClient; Initialize must be called
+    /// before Instance.
     /// </summary>
     public sealed class QuavilorDiagMon : BaseCommunication<QuavilorDiagMon>
     {

@@ -56,11 +56,11 @@ namespace MimeLin
         /// <summary>
         /// Logs with the current established configuration.
         /// </summary>
-        /// <param name="BaseLog">The BaseLog object reference.</param>
-        /// <typeparam name="BaseLog">Any class that inherits from BaseLog.</typeparam>
+        /// <param name="log">The BaseLog object reference.</param>
+        /// <typeparam name="TLog">Any class that inherits from BaseLog.</typeparam>
         [System.Obsolete]
-        public BaseCommunicationResponse Log<BaseLog>(BaseLog log)
-                                                        where BaseLog : QuavilorAnalyticsCommon.Domain.Base.BaseLog
+        public BaseCommunicationResponse Log<TLog>(TLog log)
+                                                        where TLog : BaseLog
         {
             // A null log returns a FAIL response with INVALID_PARAMETER instead of throwing.
             if (log == null)
@@ -72,7 +72,7 @@ namespace MimeLin
             // Uses this object's configuration and message manager, so a directly constructed
             // instance logs with its own configuration.
             log.SetApplicationData(configuration.ApplicationCommon);
-            var message = messageManager.Build<BaseLog>(log);
+            var message = messageManager.Build<TLog>(log);
             var communicationResponse = SocketClient.Instance.SendMessage(message);
             return communicationResponse;
         }
@@ -81,7 +81,7 @@ namespace MimeLin
         /// Runs the synchronous Log on a thread pool thread; any exception from Log surfaces when
         /// the task is awaited.
         /// </summary>
-        public async System.Threading.Tasks.Task<BaseCommunicationResponse> LogAsync<BaseLog>(BaseLog log) where BaseLog : QuavilorAnalyticsCommon.Domain.Base.BaseLog
+        public async System.Threading.Tasks.Task<BaseCommunicationResponse> LogAsync<TLog>(TLog log) where TLog : BaseLog
         {
             return await System.Threading.Tasks.Task.Run(() => Log(log));
         }

@@ -65,16 +65,14 @@ namespace MimeLin
             // A null log returns a FAIL response with INVALID_PARAMETER instead of throwing.
             if (log == null)
             {
-                var response = new QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse.ErrorCommunicationResponse(SAStatusCodes.FAIL, SDKLogMessage.INVALID_PARAMETER);
-                return response;
+                return new QuavilorAnalyticsCommon.Domain.Entities.CommunicationResponse.ErrorCommunicationResponse(SAStatusCodes.FAIL, SDKLogMessage.INVALID_PARAMETER);
             }
 
             // Uses this object's configuration and message manager, so a directly constructed
             // instance logs with its own configuration.
             log.SetApplicationData(configuration.ApplicationCommon);
             var message = messageManager.Build<TLog>(log);
-            var communicationResponse = SocketClient.Instance.SendMessage(message);
-            return communicationResponse;
+            return SocketClient.Instance.SendMessage(message);
         }
 
         /// <summary>
